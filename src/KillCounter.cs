@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Tracks kills and pays out once when the level target is reached.
+/// </summary>
+public class KillCounter : MonoBehaviour {
+
+    public int killedEnemy;
+    public Text killCount;
+    public int needKill;
+    private UIGame uIgame;
+    public Text mission;
+    private bool flag;
+
+	void Start () {
+        // Example: level 3 needs 8 kills.
+        needKill = 2 + MApplication.CurrentLevel * 2;
+	    uIgame = FindObjectOfType<UIGame>();
+        mission.text = needKill.ToString();
+        flag = true;
+	}
+
+    public void EnemyDead(int count) {
+        killedEnemy += count;
+        killCount.text = killedEnemy.ToString();
+    }
+	// Update is called once per frame
+	void Update () {
+	    // flag makes completion and the reward happen only once.
+	    if ((killedEnemy >= needKill) && flag)
+	    {
+	        uIgame.Complete(true, 3);
+            // Example: level 3 pays 70.
+            BaseProfile.Money += 40 + 10*MApplication.CurrentLevel;
+	        flag = false;
+	    }
+	}
+}

@@ -1,0 +1,71 @@
+using UnityEngine;
+
+/// <summary>
+/// Spawns enemies away from the player with stats scaled by level.
+/// </summary>
+public class SpawnEnemy : MonoBehaviour
+{
+
+    public GameObject[] enemies;
+    public GameObject[] spawn_points;
+    private int rand = 0;
+    private int rand1 = 0;
+    private int randprev = 0;
+    private int randprevprev = 0;
+    Quaternion rotation = new Quaternion(0, 0, 0, 0);
+    private float distance;
+    public GameObject player;
+    public int startSpawn = 15;
+    public float sphereRadius = 1f;
+    // Use this for initialization
+    void Start()
+    {
+        player = GameObject.FindGameObjectWithTag("Player");
+        // Uses <=, so startSpawn + 1 enemies are created.
+        for (int i = 0; i <= startSpawn; i++)
+        {
+            Spawn();
+        }
+    }
+
+    public void Spawn()
+    {
+        bool found = false;
+        // Needs at least three spawn points, at least one over 20 units from the player, or this
+        // never ends.
+        while (!found)
+        {
+            randprevprev = randprev;
+            randprev = rand;
+            rand = Random.Range(0, spawn_points.Length);
+            // Skips the last two picked points; the history shifts even on rejected picks.
+            if ((rand == randprev) || (rand == randprevprev))
+                continue;
+            distance = Vector3.Distance(player.transform.position, spawn_points[rand].transform.position);
+            found = distance > 20;
+        }
+
+        rand1 = Random.Range(0, enemies.Length);
+        GameObject enemy = (GameObject) Instantiate(enemies[rand1], spawn_points[rand].transform.position, rotation);
+        // Example: level 2 gives HP 300 to 800; the upper Range bound is exclusive.
+        enemy.GetComponent<DamageManager>().HP = Random.Range(300, 601+ 100*MApplication.CurrentLevel);
+        enemy.GetComponentInChildren<AILook>().distanceToAttack = Random.Range(40, 41 + 10 * MApplication.CurrentLevel);
+        // Example: level 2 gives 3 to 5 seconds.
+        enemy.GetComponent<AITankMover>().loseAttentionTime = Random.Range(3, 4 + 1 * MApplication.CurrentLevel);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    void OnDrawGizmos()
+    {
+        Gizmos.color = Color.red;
+        foreach (GameObject g in spawn_points)
+        {
+            Gizmos.DrawSphere(g.transform.position, sphereRadius);
+        }
+    }
+}
