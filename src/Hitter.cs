@@ -21,15 +21,10 @@ public class Hitter : MonoBehaviour
     {
 
 
-        // Both checks run, so a parent with both components gets the damage twice.
+        // PlayerDamage is a DamageManager, so this one check serves an enemy and the player alike.
         if (transform.parent.gameObject.GetComponent<DamageManager>())
         {
             transform.parent.gameObject.GetComponent<DamageManager>().ApplyDamage(damage, hitPosition);
-        }
-
-        if (transform.parent.gameObject.GetComponent<PlayerDamage>())
-        {
-            transform.parent.gameObject.GetComponent<PlayerDamage>().ApplyDamage(damage, hitPosition);
         }
     }
 }

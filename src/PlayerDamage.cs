@@ -52,8 +52,8 @@ public class PlayerDamage : DamageManager
             }
             if (hpRegenTimer <= 0)
             {
-                // Adds 10 per tick without capping, so HP can pass maximum by up to 9.
-                HP += 10;
+                // Adds 10 per tick, never past maximum.
+                HP = System.Math.Min(HP + 10, maximum);
                 hpRegenTimer = timeRegen;
             }
         }

@@ -21,8 +21,7 @@ public class SpawnEnemy : MonoBehaviour
     void Start()
     {
         player = GameObject.FindGameObjectWithTag("Player");
-        // Uses <=, so startSpawn + 1 enemies are created.
-        for (int i = 0; i <= startSpawn; i++)
+        for (int i = 0; i < startSpawn; i++)
         {
             Spawn();
         }
