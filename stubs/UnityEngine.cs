@@ -90,6 +90,8 @@ namespace UnityEngine
                 copy.components.Add(k);
             }
             foreach (Transform child in transform.children) child.gameObject.Copy(copy.transform);
+            // As in the engine, an active copy wakes at once.
+            foreach (MonoBehaviour b in copy.components.OfType<MonoBehaviour>()) b.Wake();
             return copy;
         }
 
@@ -160,6 +162,13 @@ namespace UnityEngine
 
         internal bool running => this && gameObject.activeInScene;
 
+        internal void Wake()
+        {
+            if (awoken || !running) return;
+            awoken = true;
+            Send("Awake");
+        }
+
         /// <summary>Runs the Invokes that are due, on behaviours that are still there.</summary>
         internal static void RunInvokes()
         {
@@ -186,7 +195,7 @@ namespace UnityEngine
             deltaTime = seconds;
             time += seconds;
             List<MonoBehaviour> behaviours = GameObject.Scene().SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
-            foreach (MonoBehaviour b in behaviours.Where(b => !b.awoken && b.running)) { b.awoken = true; b.Send("Awake"); }
+            foreach (MonoBehaviour b in behaviours) b.Wake();
             foreach (MonoBehaviour b in behaviours.Where(b => !b.started && b.running)) { b.started = true; b.Send("Start"); }
             foreach (MonoBehaviour b in behaviours.Where(b => b.running)) b.Send("FixedUpdate");
             foreach (MonoBehaviour b in behaviours.Where(b => b.running)) b.Send("Update");
