@@ -219,7 +219,7 @@ public class JobTests
     }
 
     [Fact]
-    public void PlayerHealthRegeneratesToItsMaximumFromHPregenTwo()
+    public void PlayerHealthRegeneratesToItsMaximumOnlyAboveHPregenOne()
     {
         BaseProfile.HPup = 2;
         BaseProfile.HPregen = 3;
