@@ -103,7 +103,7 @@ public static class Scenes
         UIGame ui = Add<UIGame>("UI");
         ui.completePanel = Make("Complete panel", null, false);
         ui.starsText = Add<Text>("Stars", ui.completePanel.transform);
-        Add<ListenerActivator>("Listener");
+        Add<ListenerActivator>("Listener").gameObject.AddComponent<AudioListener>().enabled = false;
     }
 
     static GameObject Make(string name, Transform parent = null, bool active = true)

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Re-enables this object once no Player-tagged object remains.
+/// Turns this object's listener on once no Player-tagged object remains (the object stays active, so that FixedUpdate runs).
 /// </summary>
 public class ListenerActivator : MonoBehaviour {
 
@@ -14,7 +14,7 @@ public class ListenerActivator : MonoBehaviour {
     {
         if (GameObject.FindGameObjectsWithTag("Player").Length == 0)
         {
-            gameObject.active = true;
+            GetComponent<AudioListener>().enabled = true;
         }
     }
 }

@@ -148,7 +148,7 @@ namespace UnityEngine
         public void Rotate(float xAngle, float yAngle, float zAngle) => Rotate(new Vector3(xAngle, yAngle, zAngle));
     }
 
-    public class Behaviour : Component { }
+    public class Behaviour : Component { public bool enabled = true; }
 
     public class MonoBehaviour : Behaviour
     {

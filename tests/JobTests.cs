@@ -342,9 +342,11 @@ public class JobTests
     public void ListenerActiveOnceNoPlayerIsLeft()
     {
         Load("Game");
+        AudioListener listener = Find<ListenerActivator>().GetComponent<AudioListener>();
+        Assert.False(listener.enabled);
         Object.Destroy(Find<PlayerDamage>().gameObject);
         Step();
-        Assert.True(Find<ListenerActivator>().gameObject.active);
+        Assert.True(listener.enabled);
     }
 
     [Fact]
