@@ -25,7 +25,7 @@ public class GunActivator : MonoBehaviour {
     /// Derives the flags of Weapons[2] and Weapons[3] from numbMain, so the array needs at least
     /// four entries.
     /// </summary>
-    void Kostilb(){
+    void StoreMainGunFlags(){
 	    if(BaseProfile.numbMain >= 2){
             BaseProfile.StoreValue(true, Weapons[2].baseProfileName);
         }
@@ -46,7 +46,7 @@ public class GunActivator : MonoBehaviour {
     public void CheckActive()
     {
         // Runs first so the derived flags are current before the loop reads them.
-        Kostilb();
+        StoreMainGunFlags();
         foreach (Guns g in Weapons) {
            
             if(BaseProfile.ResolveValue<bool>(g.baseProfileName, false)){
