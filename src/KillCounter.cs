@@ -9,16 +9,16 @@ public class KillCounter : MonoBehaviour {
     public int killedEnemy;
     public Text killCount;
     public int needKill;
-    private UIGame uIgame;
+    private UIGame uiGame;
     public Text mission;
-    private bool flag;
+    private bool completionPending;
 
 	void Start () {
         // Example: level 3 needs 8 kills.
         needKill = 2 + MApplication.CurrentLevel * 2;
-	    uIgame = FindObjectOfType<UIGame>();
+	    uiGame = FindObjectOfType<UIGame>();
         mission.text = needKill.ToString();
-        flag = true;
+        completionPending = true;
 	}
 
     public void EnemyDead(int count) {
@@ -27,13 +27,13 @@ public class KillCounter : MonoBehaviour {
     }
 	// Update is called once per frame
 	void Update () {
-	    // flag makes completion and the reward happen only once.
-	    if ((killedEnemy >= needKill) && flag)
+	    // completionPending makes completion and the reward happen only once.
+	    if ((killedEnemy >= needKill) && completionPending)
 	    {
-	        uIgame.Complete(true, 3);
+	        uiGame.Complete(true, 3);
             // Example: level 3 pays 70.
             BaseProfile.Money += 40 + 10*MApplication.CurrentLevel;
-	        flag = false;
+	        completionPending = false;
 	    }
 	}
 }
