@@ -8,10 +8,10 @@ public class SpawnEnemy : MonoBehaviour
 
     public GameObject[] enemies;
     public GameObject[] spawn_points;
-    private int rand = 0;
-    private int rand1 = 0;
-    private int randprev = 0;
-    private int randprevprev = 0;
+    private int spawnIndex = 0;
+    private int enemyIndex = 0;
+    private int lastSpawnIndex = 0;
+    private int secondLastSpawnIndex = 0;
     Quaternion rotation = new Quaternion(0, 0, 0, 0);
     private float distance;
     public GameObject player;
@@ -34,18 +34,18 @@ public class SpawnEnemy : MonoBehaviour
         // never ends.
         while (!found)
         {
-            randprevprev = randprev;
-            randprev = rand;
-            rand = Random.Range(0, spawn_points.Length);
+            secondLastSpawnIndex = lastSpawnIndex;
+            lastSpawnIndex = spawnIndex;
+            spawnIndex = Random.Range(0, spawn_points.Length);
             // Skips the last two picked points; the history shifts even on rejected picks.
-            if ((rand == randprev) || (rand == randprevprev))
+            if ((spawnIndex == lastSpawnIndex) || (spawnIndex == secondLastSpawnIndex))
                 continue;
-            distance = Vector3.Distance(player.transform.position, spawn_points[rand].transform.position);
+            distance = Vector3.Distance(player.transform.position, spawn_points[spawnIndex].transform.position);
             found = distance > 20;
         }
 
-        rand1 = Random.Range(0, enemies.Length);
-        GameObject enemy = (GameObject) Instantiate(enemies[rand1], spawn_points[rand].transform.position, rotation);
+        enemyIndex = Random.Range(0, enemies.Length);
+        GameObject enemy = (GameObject) Instantiate(enemies[enemyIndex], spawn_points[spawnIndex].transform.position, rotation);
         // Example: level 2 gives HP 300 to 800; the upper Range bound is exclusive.
         enemy.GetComponent<DamageManager>().HP = Random.Range(300, 601+ 100*MApplication.CurrentLevel);
         enemy.GetComponentInChildren<AILook>().distanceToAttack = Random.Range(40, 41 + 10 * MApplication.CurrentLevel);
