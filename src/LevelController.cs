@@ -10,9 +10,9 @@ public class LevelController : MonoBehaviour {
 	void Start () {
 	    // Example: with 4 layouts, level 5 reuses layout 0; playerRespawn must be as long as
 	    // levels.
-	    int need = (MApplication.CurrentLevel - 1)%levels.Length;
-        levels[need].active = true;
-        gameObject.transform.position = playerRespawn[need].transform.position;
+	    int layoutIndex = (MApplication.CurrentLevel - 1)%levels.Length;
+        levels[layoutIndex].active = true;
+        gameObject.transform.position = playerRespawn[layoutIndex].transform.position;
 	}
 	
 	// Update is called once per frame
